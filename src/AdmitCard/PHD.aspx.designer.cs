@@ -1,0 +1,11 @@
+namespace RenroNo.AdmitCard
+{
+    public partial class PHD
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+
+        protected global::System.Web.UI.WebControls.TextBox txtfromNo;
+
+        protected global::System.Web.UI.WebControls.Button btnSave;
+    }
+}

@@ -1,0 +1,10 @@
+namespace RenroNo
+{
+    public partial class VIVAVOCE
+    {
+        protected global::System.Web.UI.WebControls.Label Label1;
+        protected global::System.Web.UI.WebControls.GridView GridView1;
+        protected global::System.Web.UI.WebControls.GridView GridView2;
+        protected global::System.Web.UI.WebControls.GridView grddata;
+    }
+}
