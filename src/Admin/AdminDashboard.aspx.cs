@@ -566,9 +566,9 @@ namespace RenroNo.Admin
                 SubPaper= Ds.Tables[0].Rows[j]["SubPaper"].ToString();
                 // Any change of subject, centre, exam or sub-paper closes the current sheet with
                 // the signature footer and a form feed, so each sheet covers exactly one paper at
-                // one centre. On the first row the Pre values are still empty, so this footer is
-                // also written ahead of the first header.
-                if (Subject_Code != PreSubject_Code || VCODE!=PreVCODE || Exam !=PreExam || SubPaper != PreSubPaper)
+                // one centre. A sheet is open only while rows is not 0: none before the first row,
+                // and none after a sheet just closed at 45 lines.
+                if (rows != 0 && (Subject_Code != PreSubject_Code || VCODE!=PreVCODE || Exam !=PreExam || SubPaper != PreSubPaper))
                 {
                     rowct = 0;
 
