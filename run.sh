@@ -65,6 +65,7 @@ stop() {
 
 run_tests() {
     export PORT=8091 RENRONO_DB=renrono_test
+    local status=0
     RUN=$ROOT/.run/$PORT
     stop >/dev/null
     pg_ctlcluster 15 main status >/dev/null 2>&1 || pg_ctlcluster 15 main start
@@ -73,7 +74,9 @@ run_tests() {
     start
     RENRONO_URL="http://127.0.0.1:$PORT/" RENRONO_SITE="$ROOT/src" \
         RENRONO_TEST_DB="Host=127.0.0.1;Database=$RENRONO_DB;Username=$DB_USER;Password=$DB_PASSWORD" \
-        dotnet test tests/RenroNo.Tests/RenroNo.Tests.csproj -nologo
+        dotnet test tests/RenroNo.Tests/RenroNo.Tests.csproj -nologo | tee "$RUN/test.log" || status=$?
+    sed -n 's/.*Failed: *\([0-9]*\), Passed: *\([0-9]*\),.*/\2 passed, \1 failed/p' "$RUN/test.log"
+    return "$status"
 }
 
 case "${1:-}" in
