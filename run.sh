@@ -10,7 +10,6 @@ cd "$(dirname "$0")"
 ROOT=$PWD
 PORT=${PORT:-8080}
 RUN=$ROOT/.run/$PORT
-export MONO_IOMAP=all
 
 # The role and database are the ones that Web.config's connection string names.
 CONNECTION=$(sed -n 's/.*connectionString="\([^"]*\)".*/\1/p' src/Web.config)

@@ -29,7 +29,7 @@ namespace DL_RENRONO
                     NpgsqlCommand cmd = new NpgsqlCommand("select * from " + procedure + "(" + string.Join(",", names) + ")", con, tran);
                     for (int i = 0; i < values.Length; i++)
                     {
-                        cmd.Parameters.AddWithValue("p" + i, values[i] ?? (object)DBNull.Value);
+                        cmd.Parameters.AddWithValue("p" + i, values[i]);
                     }
                     List<string> cursors = new List<string>();
                     using (NpgsqlDataReader rd = cmd.ExecuteReader())
@@ -48,7 +48,7 @@ namespace DL_RENRONO
                     }
                     foreach (string cursor in cursors)
                     {
-                        using (NpgsqlDataReader rd = new NpgsqlCommand("fetch all in \"" + cursor.Replace("\"", "\"\"") + "\"", con, tran).ExecuteReader())
+                        using (NpgsqlDataReader rd = new NpgsqlCommand("fetch all in \"" + cursor + "\"", con, tran).ExecuteReader())
                         {
                             ds.Tables.Add(Read(rd));
                         }

@@ -19,7 +19,7 @@ public class EditPanelTests
         Db.Reset();
         var browser = LogIn("wrong");
         Assert.Contains("alert('Wrong Details')", browser.Html);
-        Assert.False(browser.Response.Headers.Contains("Set-Cookie") && browser.Response.Headers.GetValues("Set-Cookie").Any(cookie => cookie.StartsWith("Login=")));
+        Assert.DoesNotContain("Login=", browser.Response.Headers.ToString());
 
         Db.Reset();
         browser = LogIn("secret");
