@@ -26,6 +26,9 @@ database() {
     fi
     as_postgres "psql -tAc \"SELECT 1 FROM pg_roles WHERE rolname = '$DB_USER'\"" | grep -q 1 ||
         as_postgres "psql -qc \"CREATE ROLE $DB_USER LOGIN PASSWORD '$DB_PASSWORD'\""
+    if [ -n "${FRESH:-}" ]; then
+        as_postgres "dropdb --if-exists --force $RENRONO_DB"
+    fi
     as_postgres "psql -tAc \"SELECT 1 FROM pg_database WHERE datname = '$RENRONO_DB'\"" | grep -q 1 ||
         as_postgres "createdb -O $DB_USER $RENRONO_DB"
     PGPASSWORD=$DB_PASSWORD PGOPTIONS="-c client_min_messages=warning" psql -h 127.0.0.1 -U "$DB_USER" -d "$RENRONO_DB" -q -v ON_ERROR_STOP=1 \
@@ -64,11 +67,8 @@ stop() {
 
 run_tests() {
     export PORT=8091 RENRONO_DB=renrono_test
-    local status=0
+    local status=0 FRESH=1
     RUN=$ROOT/.run/$PORT
-    stop >/dev/null
-    pg_ctlcluster 15 main status >/dev/null 2>&1 || pg_ctlcluster 15 main start
-    as_postgres "dropdb --if-exists --force $RENRONO_DB"
     trap stop EXIT
     start
     RENRONO_URL="http://127.0.0.1:$PORT/" RENRONO_SITE="$ROOT/src" \

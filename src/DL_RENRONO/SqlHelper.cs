@@ -21,16 +21,14 @@ namespace DL_RENRONO
                 con.Open();
                 using (NpgsqlTransaction tran = con.BeginTransaction())
                 {
+                    NpgsqlCommand cmd = new NpgsqlCommand("", con, tran);
                     List<string> names = new List<string>();
                     for (int i = 0; i < values.Length; i++)
                     {
                         names.Add("@p" + i);
-                    }
-                    NpgsqlCommand cmd = new NpgsqlCommand("select * from " + procedure + "(" + string.Join(",", names) + ")", con, tran);
-                    for (int i = 0; i < values.Length; i++)
-                    {
                         cmd.Parameters.AddWithValue("p" + i, values[i]);
                     }
+                    cmd.CommandText = "select * from " + procedure + "(" + string.Join(",", names) + ")";
                     List<string> cursors = new List<string>();
                     using (NpgsqlDataReader rd = cmd.ExecuteReader())
                     {
