@@ -642,16 +642,20 @@ namespace RenroNo.Admin
             rowct = 0;
 
            
-            // Closes the last sheet, which no group change follows.
-            sbd.AppendLine("Total No. of Candidates Present-\t\tName & Signature of the Invigilator");
-            sbd.AppendLine(Txt_With_Space(" ", 05, "left"));
-            sbd.AppendLine("Total No. of Candidates Absent-\t\t\t(1)");
-            sbd.AppendLine(Txt_With_Space(" ", 05, "left"));
-            sbd.AppendLine("\t\t\t\t\t\t(2)");
-            sbd.AppendLine(Txt_With_Space(" ", 05, "left"));
-            sbd.AppendLine("Signature & Seal of Centre Supdt.");
+            // Closes the last sheet, which no group change follows, unless it was just closed at
+            // 45 lines.
+            if (rows != 0)
+            {
+                sbd.AppendLine("Total No. of Candidates Present-\t\tName & Signature of the Invigilator");
+                sbd.AppendLine(Txt_With_Space(" ", 05, "left"));
+                sbd.AppendLine("Total No. of Candidates Absent-\t\t\t(1)");
+                sbd.AppendLine(Txt_With_Space(" ", 05, "left"));
+                sbd.AppendLine("\t\t\t\t\t\t(2)");
+                sbd.AppendLine(Txt_With_Space(" ", 05, "left"));
+                sbd.AppendLine("Signature & Seal of Centre Supdt.");
 
-            sbd.Append("\f");
+                sbd.Append("\f");
+            }
             rows = 0;
             // The attendance sheet is named after the typed college code and today's date.
             string path = Report_Path(Course1 + "_Attendance_Sheet_" + DateTime.Now.ToString("ddMMMyyyy") + ".txt");

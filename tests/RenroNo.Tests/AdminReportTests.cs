@@ -103,11 +103,13 @@ public class AdminReportTests
     public void AttendanceSheetsCloseWithOneFooterEach()
     {
         Db.Reset();
-        // 35 candidates fill one sheet exactly (a 10-line header and 35 lines); one more candidate
-        // sits another paper.
+        // 35 candidates fill one sheet exactly (a 10-line header and 35 lines): a sheet of HISTORY
+        // and, last, a sheet of HINDI.
         for (int i = 10; i < 45; i++)
+        {
             Db.Candidate("H" + i, "UG", "B.A. PART-I", 101, 11, "REGULAR", "A02/");
-        Db.Candidate("H99", "UG", "B.A. PART-I", 101, 11, "REGULAR", "A01/I");
+            Db.Candidate("J" + i, "UG", "B.A. PART-I", 101, 11, "REGULAR", "A01/I");
+        }
         var browser = new Browser().Get("Admin/AdminDashboard.aspx");
 
         string[] sheets = Report(browser.Post("BTNREPORT", ("TXTCOLLEGECODE", "101"), ("DDLREPORT", "3"))).Split('\f', StringSplitOptions.RemoveEmptyEntries);
@@ -115,6 +117,6 @@ public class AdminReportTests
         Assert.All(sheets, sheet => Assert.Single(Regex.Matches(sheet, "ATTENDANCE SHEET")));
         Assert.All(sheets, sheet => Assert.Single(Regex.Matches(sheet, "Signature & Seal")));
         Assert.Contains("RH44", sheets[0]);
-        Assert.Contains("RH99", sheets[1]);
+        Assert.Contains("RJ44", sheets[1]);
     }
 }
