@@ -23,6 +23,11 @@ namespace RenroNo
         {
             lblCurrentDate.Text = DateTime.Now.ToString("dd/MM/yyyy");
             GetRegistration = clsObj.DecodeFrom64(Request.QueryString["formno"].ToString());
+            // Only the form number that this visitor's own log-in found is shown.
+            if (Convert.ToString(Session["formno"]) != GetRegistration)
+            {
+                Response.Redirect("ProvisionalLogin.aspx");
+            }
             if (!IsPostBack)
             {
                 if (GetRegistration.ToString() != null)

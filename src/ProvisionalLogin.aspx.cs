@@ -28,6 +28,7 @@ namespace RenroNo
             if (dsresult.Tables[0].Rows.Count > 0)
             {
                 getformno = dsresult.Tables[0].Rows[0]["Form_No"].ToString();
+                Session["formno"] = getformno;
                 Response.Redirect("Provisional.aspx?formno=" + cc.EncodeTo64(getformno));
 
             }

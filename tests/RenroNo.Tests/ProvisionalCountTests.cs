@@ -28,6 +28,11 @@ public class ProvisionalCountTests
         Assert.Equal(new[] { "Subject|Max_Marks|Marks_Obtained|Result", "ENGLISH|100|61|PASS" }, browser.Rows("grdcomp1"));
         Assert.Equal(new[] { "Subject|Max_Marks|Marks_Obtained|Result", "HINDI|100|72|PASS" }, browser.Rows("grdpart1"));
 
+        // Another student's number in the address leads back to the log-in, not to that student.
+        browser.Get("Provisional.aspx?formno=" + Convert.ToBase64String(Encoding.UTF8.GetBytes("F1")));
+        Assert.Equal(new Uri(Browser.Site, "ProvisionalLogin.aspx"), browser.Location);
+        Assert.DoesNotContain("NAME F1", browser.Html);
+
         Assert.Null(browser.Get("ProvisionalLogin.aspx").Post("btnreprint", ("txtfrmrefno", "NOSUCH")).Location);
     }
 
