@@ -23,7 +23,7 @@ namespace RenroNo.Admin
         public StringBuilder TR_Print = new StringBuilder();
 
         static Lanbelio_Examination.Common_Code cc = new Lanbelio_Examination.Common_Code();
-        static DL_RENRONO.Cls_Variable_Registration Cls = new DL_RENRONO.Cls_Variable_Registration();
+        DL_RENRONO.Cls_Variable_Registration Cls = new DL_RENRONO.Cls_Variable_Registration();
         DataSet Ds = new DataSet();
         public StringBuilder sbd = new StringBuilder();
         string Stype="";
@@ -259,8 +259,8 @@ namespace RenroNo.Admin
         }
         protected void UG_ROLL_LIST_()
         {
-            // Cls is static and so is shared by all requests. Action, College_Code and path are
-            // set immediately before each data call that reads them.
+            // Cls belongs to this request. Action, College_Code and path are set immediately
+            // before each data call that reads them.
             Cls.Action = "UG_RollList_Brararel";
 
             Cls.College_Code = TXTCOLLEGECODE.Text;

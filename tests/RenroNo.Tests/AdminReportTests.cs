@@ -79,6 +79,16 @@ public class AdminReportTests
             Assert.DoesNotContain("RF3", text);
         }
         Assert.Equal(4L, Db.Exec("SELECT count(*) FROM Admin_Report_Path"));
+
+        // Two admins at once: a long roll list of 101 keeps its own code while 202's are run.
+        Db.Exec("INSERT INTO Exam_Registration (Form_No, Roll_No, Student_Name_English, Student_Type, Course, Year_Part, College_Code, VCode) "
+            + "SELECT 'B' || g, 'RB' || g, 'BIG ' || g, 'REGULAR', 'UG', 'B.A. PART-I', 101, 11 FROM generate_series(1, 3000) g");
+        var other = new Browser().Get("Admin/AdminDashboard.aspx");
+        var rollList = Task.Run(() => browser.Post("BTNREPORT", ("TXTCOLLEGECODE", "101"), ("DDLREPORT", "4")));
+        for (int i = 0; i < 1000 && !rollList.IsCompleted; i++)
+            other.Post("BTNREPORT", ("TXTCOLLEGECODE", "202"), ("DDLREPORT", "4"));
+        Assert.Contains("Reports/101_ROLL_LIST_", rollList.Result.Html);
+        Assert.Contains("RB3000", Report(rollList.Result));
     }
 
     [Fact]
