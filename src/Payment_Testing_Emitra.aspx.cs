@@ -56,12 +56,12 @@ namespace RenroNo
         public void FillDetail()
         {
             int PRN = GEN_PRN();
-            string coltext = PRN.ToString() + "|" + amount.Value + "|" + "YOUR_EMITRA_KEY";
             MERCHANTCODE.Value = "YOUR_MERCHANT_CODE";
             request_id.Value = System.DateTime.Now.ToString("yyyyMMddHHmmssfff");
             amount.Value = "1.00";
             ru.Value = "http://localhost:62235/ResponseHandling.aspx";
             fu.Value = "http://localhost:62235/ResponseHandling.aspx";
+            string coltext = PRN.ToString() + "|" + amount.Value + "|" + "YOUR_EMITRA_KEY";
 
             string checksum = CreateMD5(coltext.ToString());
             string[] StudentRequests =

@@ -16,7 +16,8 @@ public class PaymentTests
     [Fact]
     public void PayFeesPostsTheEncryptedRequestToEmitra()
     {
-        var browser = new Browser().Get("Payment_Testing_Emitra.aspx").Post("btnpayfees");
+        // The page sends its own amount whatever is typed, and the checksum covers the amount sent.
+        var browser = new Browser().Get("Payment_Testing_Emitra.aspx").Post("btnpayfees", ("amount", "2.50"));
 
         Assert.Contains("onload='document.forms[0].submit()'", browser.Html);
         Assert.Contains("action='" + Gateway + "'", browser.Html);
