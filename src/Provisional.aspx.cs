@@ -50,7 +50,7 @@ namespace RenroNo
             string formno = GetRegistration.ToString();
             Session["ds"] = ds = obj_Examination_Registration.ViewProvisionalDetail(formno);
 
-            if (ds.Tables.Count > 0)
+            if (ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
             {
                 hndPK_Registration_ID.Value = ds.Tables[0].Rows[0]["PK_Registration_ID"].ToString();
                 lblExamName.Text = ds.Tables[0].Rows[0]["Year_Part"].ToString();

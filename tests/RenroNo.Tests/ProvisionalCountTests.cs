@@ -33,6 +33,11 @@ public class ProvisionalCountTests
         Assert.Equal(new Uri(Browser.Site, "ProvisionalLogin.aspx"), browser.Location);
         Assert.DoesNotContain("NAME F1", browser.Html);
 
+        // A form deleted after the log-in found it gives an empty certificate, not an error.
+        Db.Exec("DELETE FROM Exam_Registration WHERE Form_No = 'F9'");
+        Assert.Equal(System.Net.HttpStatusCode.OK, browser.Get("Provisional.aspx?formno=" + Convert.ToBase64String(Encoding.UTF8.GetBytes("F9"))).Response.StatusCode);
+        Assert.DoesNotContain("NAME F9", browser.Html);
+
         Assert.Null(browser.Get("ProvisionalLogin.aspx").Post("btnreprint", ("txtfrmrefno", "NOSUCH")).Location);
     }
 
