@@ -70,7 +70,9 @@ namespace RenroNo
             Response.ContentType = "application/word";
             StringWriter strwritter = new StringWriter();
             HtmlTextWriter htmltextwrtter = new HtmlTextWriter(strwritter);
-            grddata.HeaderRow.Style.Add("background-color", "#FFFFFF");
+            // A grid bound to no rows has no header row.
+            if (grddata.HeaderRow != null)
+                grddata.HeaderRow.Style.Add("background-color", "#FFFFFF");
             grddata.RenderControl(htmltextwrtter);
             Response.Write(strwritter.ToString());
             Response.End();
@@ -83,7 +85,9 @@ namespace RenroNo
             Response.ContentType = "application/excel";
             StringWriter strwritter = new StringWriter();
             HtmlTextWriter htmltextwrtter = new HtmlTextWriter(strwritter);
-            grddata.HeaderRow.Style.Add("background-color", "#FFFFFF");
+            // A grid bound to no rows has no header row.
+            if (grddata.HeaderRow != null)
+                grddata.HeaderRow.Style.Add("background-color", "#FFFFFF");
             grddata.RenderControl(htmltextwrtter);
             Response.Write(strwritter.ToString());
             Response.End();
@@ -100,11 +104,12 @@ namespace RenroNo
             StringReader sr = new StringReader(strwritter.ToString());
             Document pdfDoc = new Document(PageSize.A4, 10f, 10f, 10f, 0f);
             HTMLWorker htmlparser = new HTMLWorker(pdfDoc);
-            PdfWriter.GetInstance(pdfDoc, Response.OutputStream);
+            PdfWriter writer = PdfWriter.GetInstance(pdfDoc, Response.OutputStream);
             pdfDoc.Open();
             htmlparser.Parse(sr);
+            // A grid with no rows adds nothing; the page is kept, so the file is one blank page.
+            writer.PageEmpty = false;
             pdfDoc.Close();
-            Response.Write(pdfDoc);
             Response.End();
             grddata.AllowPaging = true;
             grddata.DataBind();

@@ -60,6 +60,11 @@ public class ProvisionalCountTests
     [Fact]
     public void CountsExportToWordExcelAndPdf()
     {
+        // With no candidates yet, each export still gives its file.
+        Db.Reset();
+        foreach (string button in new[] { "btnExportToWord", "btnExportToExcel", "btnExportToPDF" })
+            Assert.Equal(System.Net.HttpStatusCode.OK, new Browser().Get("CountYearSType310820.aspx").Post(button).Response.StatusCode);
+
         Candidates();
         var browser = new Browser().Get("CountYearSType310820.aspx");
 
@@ -73,7 +78,7 @@ public class ProvisionalCountTests
         Assert.EndsWith(".pdf", pdf.Response.Content.Headers.ContentDisposition.FileName);
         string text = Encoding.Latin1.GetString(pdf.Bytes);
         Assert.StartsWith("%PDF-", text);
-        Assert.Contains("%%EOF", text);
+        Assert.EndsWith("%%EOF\n", text);
     }
 
     [Fact]
