@@ -64,8 +64,10 @@ namespace RenroNo
             Response.ContentType = "application/word";
             StringWriter strwritter = new StringWriter();
             HtmlTextWriter htmltextwrtter = new HtmlTextWriter(strwritter);
-            grddata.HeaderRow.Style.Add("background-color", "#FFFFFF");
-            grddata.RenderControl(htmltextwrtter);
+            // The list is bound to GridView1; a grid bound to no rows has no header row.
+            if (GridView1.HeaderRow != null)
+                GridView1.HeaderRow.Style.Add("background-color", "#FFFFFF");
+            GridView1.RenderControl(htmltextwrtter);
             Response.Write(strwritter.ToString());
             Response.End();
         }
@@ -77,8 +79,10 @@ namespace RenroNo
             Response.ContentType = "application/excel";
             StringWriter strwritter = new StringWriter();
             HtmlTextWriter htmltextwrtter = new HtmlTextWriter(strwritter);
-            grddata.HeaderRow.Style.Add("background-color", "#FFFFFF");
-            grddata.RenderControl(htmltextwrtter);
+            // The list is bound to GridView1; a grid bound to no rows has no header row.
+            if (GridView1.HeaderRow != null)
+                GridView1.HeaderRow.Style.Add("background-color", "#FFFFFF");
+            GridView1.RenderControl(htmltextwrtter);
             Response.Write(strwritter.ToString());
             Response.End();
         }
@@ -90,15 +94,16 @@ namespace RenroNo
             Response.Cache.SetCacheability(HttpCacheability.NoCache);
             StringWriter strwritter = new StringWriter();
             HtmlTextWriter htmltextwrtter = new HtmlTextWriter(strwritter);
-            grddata.RenderControl(htmltextwrtter);
+            GridView1.RenderControl(htmltextwrtter);
             StringReader sr = new StringReader(strwritter.ToString());
             Document pdfDoc = new Document(PageSize.A4, 10f, 10f, 10f, 0f);
             HTMLWorker htmlparser = new HTMLWorker(pdfDoc);
-            PdfWriter.GetInstance(pdfDoc, Response.OutputStream);
+            PdfWriter writer = PdfWriter.GetInstance(pdfDoc, Response.OutputStream);
             pdfDoc.Open();
             htmlparser.Parse(sr);
+            // A grid with no rows adds nothing; the page is kept, so the file is one blank page.
+            writer.PageEmpty = false;
             pdfDoc.Close();
-            Response.Write(pdfDoc);
             Response.End();
             grddata.AllowPaging = true;
             grddata.DataBind();
