@@ -15,6 +15,11 @@ namespace RenroNo
     {
         protected void Page_Load(object sender, EventArgs e)
         {
+            // The request is made by the pay-fees step of Payment_Testing_Emitra.aspx.
+            if (Session["RESP"] == null)
+            {
+                Response.Redirect("Payment_Testing_Emitra.aspx");
+            }
             ENCDATA.Value = Session["RESP"].ToString();
         }
     }
