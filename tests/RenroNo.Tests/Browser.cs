@@ -59,6 +59,9 @@ public class Browser
             .ToList();
     }
 
+    // Form numbers and user names travel in the site's addresses as the Base64 of their UTF-8 bytes.
+    public static string Base64(string text) => Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(text));
+
     public byte[] Bytes => Response.Content.ReadAsByteArrayAsync().Result;
 
     private Browser Send(HttpRequestMessage request)

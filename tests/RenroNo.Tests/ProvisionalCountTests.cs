@@ -21,7 +21,7 @@ public class ProvisionalCountTests
         Db.Exec("INSERT INTO Provisional_Qualification VALUES (@p0, 'COMP', 'ENGLISH', 100, 61, 'PASS'), (@p0, 'PART', 'HINDI', 100, 72, 'PASS')", id);
 
         var browser = new Browser().Get("ProvisionalLogin.aspx").Post("btnreprint", ("txtfrmrefno", "F9"));
-        Assert.Equal(new Uri(Browser.Site, "Provisional.aspx?formno=" + Convert.ToBase64String(Encoding.UTF8.GetBytes("F9"))), browser.Location);
+        Assert.Equal(new Uri(Browser.Site, "Provisional.aspx?formno=" + Browser.Base64("F9")), browser.Location);
         browser.Follow();
         foreach (string text in new[] { "NAME F9", "FATHER F9", "MOTHER F9", "RF9", "EF9", "HILL COLLEGE", "B.A. PART-II", "SRF9", DateTime.Now.ToString("dd/MM/yyyy") })
             Assert.Contains(text, browser.Html);
@@ -29,13 +29,13 @@ public class ProvisionalCountTests
         Assert.Equal(new[] { "Subject|Max_Marks|Marks_Obtained|Result", "HINDI|100|72|PASS" }, browser.Rows("grdpart1"));
 
         // Another student's number in the address leads back to the log-in, not to that student.
-        browser.Get("Provisional.aspx?formno=" + Convert.ToBase64String(Encoding.UTF8.GetBytes("F1")));
+        browser.Get("Provisional.aspx?formno=" + Browser.Base64("F1"));
         Assert.Equal(new Uri(Browser.Site, "ProvisionalLogin.aspx"), browser.Location);
         Assert.DoesNotContain("NAME F1", browser.Html);
 
         // A form deleted after the log-in found it gives an empty certificate, not an error.
         Db.Exec("DELETE FROM Exam_Registration WHERE Form_No = 'F9'");
-        Assert.Equal(System.Net.HttpStatusCode.OK, browser.Get("Provisional.aspx?formno=" + Convert.ToBase64String(Encoding.UTF8.GetBytes("F9"))).Response.StatusCode);
+        Assert.Equal(System.Net.HttpStatusCode.OK, browser.Get("Provisional.aspx?formno=" + Browser.Base64("F9")).Response.StatusCode);
         Assert.DoesNotContain("NAME F9", browser.Html);
 
         Assert.Null(browser.Get("ProvisionalLogin.aspx").Post("btnreprint", ("txtfrmrefno", "NOSUCH")).Location);
