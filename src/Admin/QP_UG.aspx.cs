@@ -51,17 +51,17 @@ namespace RenroNo.Admin
                     // numbers follow the table order.
                     for (int j = 0; j < ds.Tables.Count; j++)
                     {
-                        string Center_Name = "NORTHFIELD INSTITUTE OF HIGHER LEARNING, EASTVALE";
+                        string UniversityName = "NORTHFIELD INSTITUTE OF HIGHER LEARNING, EASTVALE";
                         string Heading1 = "CONFIDENTIAL STATEMENT";
                         // Heading values come from the first row, so every table returned must
                         // have at least one row.
-                        string Hearing2 = "Q.P.STATEMENT FOR " + ds.Tables[j].Rows[0]["Exam"].ToString() + " EXAMINATION - 2020";
+                        string Heading2 = "Q.P.STATEMENT FOR " + ds.Tables[j].Rows[0]["Exam"].ToString() + " EXAMINATION - 2020";
                         string Heading3 = "SUBJECT : (" + ds.Tables[j].Rows[0]["Subject_Code"].ToString() + ")-" + ds.Tables[j].Rows[0]["pap_nam"].ToString();
                         string Page = "Page No.: " + (j + 1).ToString();
                         // Centres the text in a 152-character line: "CONFIDENTIAL STATEMENT" (22
                         // characters) gets (152 - 22) / 2 = 65 leading spaces. Text of 152 or more
                         // characters gets no padding.
-                        sbd.Append(Txt_With_Space("", (152 - Center_Name.Length) / 2, "") + Center_Name);
+                        sbd.Append(Txt_With_Space("", (152 - UniversityName.Length) / 2, "") + UniversityName);
                         sbd.AppendLine();
                         sbd.Append("--------------------------------------------------------------------------------------------------------------------------------------------------------");
                         sbd.AppendLine();
@@ -69,7 +69,7 @@ namespace RenroNo.Admin
                         sbd.AppendLine();
                         sbd.Append("--------------------------------------------------------------------------------------------------------------------------------------------------------");
                         sbd.AppendLine();
-                        sbd.Append(Txt_With_Space("", (152 - Hearing2.Length) / 2, "") + Hearing2);
+                        sbd.Append(Txt_With_Space("", (152 - Heading2.Length) / 2, "") + Heading2);
                         sbd.AppendLine();
                         sbd.Append("--------------------------------------------------------------------------------------------------------------------------------------------------------");
                         sbd.AppendLine();
