@@ -166,14 +166,14 @@ namespace RenroNo.Admin
             DataSet Ds = new DataSet();
             try
             {
-                string Em12 = TXTCOLLEGECODE.Text;
+                string CollegeCode = TXTCOLLEGECODE.Text;
 
                 // Each table in the result is printed as one page for one centre.
-                Ds = obj.Get_QP_Report_SEMESTER("UG_NR_REPORT_2020", Em12);
+                Ds = obj.Get_QP_Report_SEMESTER("UG_NR_REPORT_2020", CollegeCode);
 
                 if (Ds.Tables.Count != 0)
                 {
-                    System.Text.StringBuilder v1 = new System.Text.StringBuilder();
+                    System.Text.StringBuilder sb = new System.Text.StringBuilder();
                     for (int i = 0; i < Ds.Tables.Count; i++)
                     {
 
@@ -191,26 +191,26 @@ namespace RenroNo.Admin
                         // Integer division centres the text in a 151-column line. A 34-character
                         // name gets (151-34)/2 = 58 spaces. The page number is right-aligned in 25
                         // columns because "RIGHT" is not "left".
-                        v1.Append(Txt_With_Space("", ((151 - UniversityName.Length) / 2), "left") + UniversityName + Txt_With_Space("Page No.: " + (i+1).ToString(), 25, "RIGHT"));
-                        v1.AppendLine();
-                        v1.Append("------------------------------------------------------------------------------------------------------------------------------------------------------");
-                        v1.AppendLine();
-                        v1.Append(Txt_With_Space("", ((151 - Title.Length) / 2), "left") + Title);
-                        v1.AppendLine();
-                        v1.Append("------------------------------------------------------------------------------------------------------------------------------------------------------");
-                        v1.AppendLine();
-                        v1.Append(Txt_With_Space("", ((151 - CenterCode.Length) / 2), "left")+ CenterCode);
-                        v1.AppendLine();
-                        v1.Append("------------------------------------------------------------------------------------------------------------------------------------------------------");
-                        v1.AppendLine();
+                        sb.Append(Txt_With_Space("", ((151 - UniversityName.Length) / 2), "left") + UniversityName + Txt_With_Space("Page No.: " + (i+1).ToString(), 25, "RIGHT"));
+                        sb.AppendLine();
+                        sb.Append("------------------------------------------------------------------------------------------------------------------------------------------------------");
+                        sb.AppendLine();
+                        sb.Append(Txt_With_Space("", ((151 - Title.Length) / 2), "left") + Title);
+                        sb.AppendLine();
+                        sb.Append("------------------------------------------------------------------------------------------------------------------------------------------------------");
+                        sb.AppendLine();
+                        sb.Append(Txt_With_Space("", ((151 - CenterCode.Length) / 2), "left")+ CenterCode);
+                        sb.AppendLine();
+                        sb.Append("------------------------------------------------------------------------------------------------------------------------------------------------------");
+                        sb.AppendLine();
                         
-                        v1.Append(Txt_With_Space("SNO", 7, "left") + Txt_With_Space("SUBJECT/PAPER", 75, "left") + Txt_With_Space("PART-I", 10, "left") + Txt_With_Space("PART-II", 10, "left") + Txt_With_Space("PART-III", 10, "left") + Txt_With_Space("Total", 10, "left") + Txt_With_Space("Papers", 10, "left"));
+                        sb.Append(Txt_With_Space("SNO", 7, "left") + Txt_With_Space("SUBJECT/PAPER", 75, "left") + Txt_With_Space("PART-I", 10, "left") + Txt_With_Space("PART-II", 10, "left") + Txt_With_Space("PART-III", 10, "left") + Txt_With_Space("Total", 10, "left") + Txt_With_Space("Papers", 10, "left"));
                         for (int j = 0; j < Ds.Tables[i].Rows.Count; j++)
                         {
-                            v1.AppendLine();
-                            v1.Append("------------------------------------------------------------------------------------------------------------------------------------------------------");
-                            v1.AppendLine();
-                            v1.Append(Txt_With_Space(Ds.Tables[i].Rows[j]["RN"].ToString(), 7, "left") +
+                            sb.AppendLine();
+                            sb.Append("------------------------------------------------------------------------------------------------------------------------------------------------------");
+                            sb.AppendLine();
+                            sb.Append(Txt_With_Space(Ds.Tables[i].Rows[j]["RN"].ToString(), 7, "left") +
                                 Txt_With_Space(Ds.Tables[i].Rows[j]["pap_nam"].ToString(), 75, "left") +
                                 Txt_With_Space(Ds.Tables[i].Rows[j]["SEM1"].ToString(), 10, "left") +
                                 Txt_With_Space(Ds.Tables[i].Rows[j]["SEM2"].ToString(), 10, "left") +
@@ -219,26 +219,26 @@ namespace RenroNo.Admin
                                 Txt_With_Space(Ds.Tables[i].Rows[j]["PapCount"].ToString(), 10, "left"));
 
                         }
-                        v1.AppendLine();
-                        v1.Append("------------------------------------------------------------------------------------------------------------------------------------------------------");
-                        v1.AppendLine();
+                        sb.AppendLine();
+                        sb.Append("------------------------------------------------------------------------------------------------------------------------------------------------------");
+                        sb.AppendLine();
                         // The totals come from row 0, so every row of a table is expected to carry
                         // the same SUM_ values.
-                        v1.Append(Txt_With_Space("       CENTRE TOTAL : ", 82, "left") + Txt_With_Space(Ds.Tables[i].Rows[0]["SUM_PT1"].ToString(), 10, "left") + Txt_With_Space(Ds.Tables[i].Rows[0]["SUM_PT2"].ToString(), 10, "left") + Txt_With_Space(Ds.Tables[i].Rows[0]["SUM_PT3"].ToString(), 10, "left") +
+                        sb.Append(Txt_With_Space("       CENTRE TOTAL : ", 82, "left") + Txt_With_Space(Ds.Tables[i].Rows[0]["SUM_PT1"].ToString(), 10, "left") + Txt_With_Space(Ds.Tables[i].Rows[0]["SUM_PT2"].ToString(), 10, "left") + Txt_With_Space(Ds.Tables[i].Rows[0]["SUM_PT3"].ToString(), 10, "left") +
                         Txt_With_Space(Ds.Tables[i].Rows[0]["SUM_Total"].ToString(), 10, "left") + Txt_With_Space(Ds.Tables[i].Rows[0]["SUM_PapCount"].ToString(), 10, "left"));
-                        v1.AppendLine();
-                        v1.Append("------------------------------------------------------------------------------------------------------------------------------------------------------");
+                        sb.AppendLine();
+                        sb.Append("------------------------------------------------------------------------------------------------------------------------------------------------------");
                         // A form feed ends each centre's page for printing.
-                        v1.AppendLine(); v1.Append("\f");
+                        sb.AppendLine(); sb.Append("\f");
                     }
                     // Only reports whose path falls inside the Reports folder are written. The
                     // file name carries the college code and today's date, so running the report
                     // again the same day overwrites the earlier file.
-                    string path = Report_Path(Em12 + "_NR_LIST_" + DateTime.Now.ToString("ddMMMyyyy") + ".txt");
-                    File.WriteAllText(path, v1.ToString());
+                    string path = Report_Path(CollegeCode + "_NR_LIST_" + DateTime.Now.ToString("ddMMMyyyy") + ".txt");
+                    File.WriteAllText(path, sb.ToString());
                     Cls.Action = "InsertAdminPath";
                     Cls.path = path;
-                    Cls.course = Em12;
+                    Cls.course = CollegeCode;
                     // The path is stored through the data layer, and the link uses the "path"
                     // value it returns, not the local variable.
                     Ds = obj.InsertTRPath(Cls);
@@ -432,8 +432,8 @@ namespace RenroNo.Admin
         private void UG_SEATINGPLAN_Brararel_2020()
         {
 
-            string Course = TXTCOLLEGECODE.Text;
-            Ds = obj.LLB2Sem_SEATINGPLAN_Brararel("UG_AttendSheet_Brararel", Course);
+            string CollegeCode = TXTCOLLEGECODE.Text;
+            Ds = obj.LLB2Sem_SEATINGPLAN_Brararel("UG_AttendSheet_Brararel", CollegeCode);
             System.Text.StringBuilder sb = new System.Text.StringBuilder();
             int rowct = 0;
             int cot = Ds.Tables[0].Rows.Count;
@@ -549,10 +549,10 @@ namespace RenroNo.Admin
             }
             
         }
-        protected void SEM_AttendSheet_Brararel(String Course)
+        protected void SEM_AttendSheet_Brararel(String Procedure)
         {
-            string Course1 = TXTCOLLEGECODE.Text;
-            Ds = obj.SEM_AttendSheet_Brararel(Course.ToString(), Course1);
+            string CollegeCode = TXTCOLLEGECODE.Text;
+            Ds = obj.SEM_AttendSheet_Brararel(Procedure, CollegeCode);
             int rowct = 0;
             int cot = Ds.Tables[0].Rows.Count;
             int PageNo = 0;
@@ -658,11 +658,11 @@ namespace RenroNo.Admin
             }
             rows = 0;
             // The attendance sheet is named after the typed college code and today's date.
-            string path = Report_Path(Course1 + "_Attendance_Sheet_" + DateTime.Now.ToString("ddMMMyyyy") + ".txt");
+            string path = Report_Path(CollegeCode + "_Attendance_Sheet_" + DateTime.Now.ToString("ddMMMyyyy") + ".txt");
             File.WriteAllText(path, sbd.ToString());
             Cls.Action = "InsertAdminPath";
             Cls.path = path;
-            Cls.course = Course1;
+            Cls.course = CollegeCode;
             Ds = obj.InsertTRPath(Cls);
             if (Ds.Tables[0].Rows.Count > 0)
             {
