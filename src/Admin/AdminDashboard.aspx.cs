@@ -59,7 +59,6 @@ namespace RenroNo.Admin
         protected void btnschedule_Click(object sender, EventArgs e)
         {
 
-            DataTable Excel = new DataTable();
             Ds = obj1.Get_Schedule_Centre_Count();
 
 
@@ -268,7 +267,6 @@ namespace RenroNo.Admin
            
             System.Text.StringBuilder sb = new System.Text.StringBuilder();
             int rowct = 0;
-            int cot = Ds.Tables[0].Rows.Count;
             int PageNo = 0;
             int rows = 0;
             for (int j = 1; j <= Ds.Tables[0].Rows.Count; j++)
@@ -436,7 +434,6 @@ namespace RenroNo.Admin
             Ds = obj.LLB2Sem_SEATINGPLAN_Brararel("UG_AttendSheet_Brararel", CollegeCode);
             System.Text.StringBuilder sb = new System.Text.StringBuilder();
             int rowct = 0;
-            int cot = Ds.Tables[0].Rows.Count;
             int PageNo = 0;
             int rows = 0;
             int cnt = 0;
@@ -507,12 +504,9 @@ namespace RenroNo.Admin
 
                 cnt++;
 
-                int rem=0;
-               
                 // After every 10th roll number the line ends, giving 10 roll numbers per printed
                 // line.
-                rem = cnt % 10;
-                if (rem == 0)
+                if (cnt % 10 == 0)
                 {
                     sb.AppendLine();
                     rows = rows + 1;
@@ -553,8 +547,6 @@ namespace RenroNo.Admin
         {
             string CollegeCode = TXTCOLLEGECODE.Text;
             Ds = obj.SEM_AttendSheet_Brararel(Procedure, CollegeCode);
-            int rowct = 0;
-            int cot = Ds.Tables[0].Rows.Count;
             int PageNo = 0;
             int rows = 0;
             for (int j = 0; j < Ds.Tables[0].Rows.Count; j++)
@@ -570,7 +562,6 @@ namespace RenroNo.Admin
                 // and none after a sheet just closed at 45 lines.
                 if (rows != 0 && (Subject_Code != PreSubject_Code || VCODE!=PreVCODE || Exam !=PreExam || SubPaper != PreSubPaper))
                 {
-                    rowct = 0;
 
 
                     // sbd is a page field and starts empty on each request, so the output holds
@@ -595,7 +586,6 @@ namespace RenroNo.Admin
                     PreExam = Ds.Tables[0].Rows[j]["Exam"].ToString();
                     PreSubPaper= Ds.Tables[0].Rows[j]["SubPaper"].ToString();
                     PageNo++;
-                    rowct = 0;
                     sbd.AppendLine("\t\t\tNORTHFIELD STATE COLLEGE, RIVERTON" + "\t\t Page No. : " + PageNo);
                     sbd.AppendLine("\t\t\t\tATTENDANCE SHEET");
                     sbd.AppendLine("Name of Centre: (" + Ds.Tables[0].Rows[j]["VCode"].ToString() + ")" + Txt_With_Space(Ds.Tables[0].Rows[j]["Center_Name"].ToString(), 68, "left").Substring(0,67) + "");
@@ -624,7 +614,6 @@ namespace RenroNo.Admin
                 if (rows == 45 || (Subject_Code != PreSubject_Code || VCODE != PreVCODE || Exam != PreExam || SubPaper != PreSubPaper))
                 {
 
-                    rowct = 0;
 
                     sbd.AppendLine("Total No. of Candidates Present-\t\tName & Signature of the Invigilator");
                     sbd.AppendLine(Txt_With_Space(" ", 05, "left"));
@@ -639,7 +628,6 @@ namespace RenroNo.Admin
                     rows = 0;
                 }
             }
-            rowct = 0;
 
            
             // Closes the last sheet, which no group change follows, unless it was just closed at
@@ -656,7 +644,6 @@ namespace RenroNo.Admin
 
                 sbd.Append("\f");
             }
-            rows = 0;
             // The attendance sheet is named after the typed college code and today's date.
             string path = Report_Path(CollegeCode + "_Attendance_Sheet_" + DateTime.Now.ToString("ddMMMyyyy") + ".txt");
             File.WriteAllText(path, sbd.ToString());
