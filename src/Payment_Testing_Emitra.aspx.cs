@@ -25,7 +25,7 @@ namespace RenroNo
         {
             FillDetail();
             string htmlresp = ViewState["htmlresp"].ToString();
-            Session["RESP"] = ViewState["htmlresp"].ToString();
+            Session["RESP"] = htmlresp;
             System.Collections.Specialized.NameValueCollection postparam = new System.Collections.Specialized.NameValueCollection();
             postparam.Add("MERCHANTCODE", "YOUR_MERCHANT_CODE");
             postparam.Add("SERVICEID", "YOUR_SERVICE_ID");
@@ -63,7 +63,7 @@ namespace RenroNo
             fu.Value = "http://localhost:62235/ResponseHandling.aspx";
             string coltext = PRN.ToString() + "|" + amount.Value + "|" + "YOUR_EMITRA_KEY";
 
-            string checksum = CreateMD5(coltext.ToString());
+            string checksum = CreateMD5(coltext);
             string[] StudentRequests =
             {
                 "MERCHANTCODE",
@@ -99,7 +99,7 @@ namespace RenroNo
                 UDF2 = "sample2",
                 SERVICEID = "YOUR_SERVICE_ID",
                 OFFICECODE = "YOUR_OFFICE_CODE",
-                REVENUEHEAD = "1057-" + amount.Value ?? "",
+                REVENUEHEAD = "1057-" + amount.Value,
                 COMMTYPE = "3",
                 CHECKSUM = checksum
             };
@@ -107,8 +107,8 @@ namespace RenroNo
 
             string JsonData = JsonConvert.SerializeObject(emitraEncAuthenticate, Newtonsoft.Json.Formatting.None);
             EncryptDecrypt3DES obj3DES = new EncryptDecrypt3DES("YOUR_EMITRA_KEY");
-            string outstr = obj3DES.encrypt(JsonData.ToString());
-            ViewState["htmlresp"] = outstr.ToString();
+            string outstr = obj3DES.encrypt(JsonData);
+            ViewState["htmlresp"] = outstr;
         }
         public static string CreateMD5(string input)
         {
@@ -129,7 +129,7 @@ namespace RenroNo
         {
             using (SHA256 hash = SHA256.Create())
             {
-                return Convert.ToBase64String(hash.ComputeHash(Encoding.Unicode.GetBytes(value.ToCharArray())));
+                return Convert.ToBase64String(hash.ComputeHash(Encoding.Unicode.GetBytes(value)));
             }
         }
         protected void Button1_Click(object sender, EventArgs e)
@@ -138,8 +138,7 @@ namespace RenroNo
         }
         public string Payment_Detials(string amount, string merchant, string studentname, string emailid)
         {
-            Double inamount = 0;
-            inamount = Convert.ToDouble(amount.ToString()) + 0;
+            Double inamount = Convert.ToDouble(amount.ToString());
             hdnmerchant.Value = "YOUR_EMITRA_KEY";
             hdndate.Value = System.DateTime.Now.ToString("yyyyMMddHHmmssfff");
             string RU = "http://localhost:62235/Success.aspx";
@@ -147,16 +146,16 @@ namespace RenroNo
             string str = "<REQUEST MERCHANT_ID='" + hdnmerchant.Value + "'" +
                      " REQUEST_ID='" + hdndate.Value + "'" +
                      " AMOUNT='" + inamount.ToString() + "'" +
-                     " RU='" + RU.ToString() + "'" +
+                     " RU='" + RU + "'" +
                      " OTHER_PARAM1='" + merchant.ToString() + "'" +
                      " OTHER_PARAM2='" + studentname.ToString() + "'" +
                      " OTHER_PARAM3='" + emailid.ToString() + "'" +
                      "/>";
 
-            string hashstr = SHA256Encrypt(str.ToString()).ToUpper();
-            string combstr = str.ToString() + "|" + hashstr.ToString();
-            Session["CombineStr"] = combstr.ToString();
-            string instr = objEncr.encrypt(combstr.ToString());
+            string hashstr = SHA256Encrypt(str).ToUpper();
+            string combstr = str + "|" + hashstr;
+            Session["CombineStr"] = combstr;
+            string instr = objEncr.encrypt(combstr);
             return instr;
         }
         public static string SHA256Encrypt(string value)
