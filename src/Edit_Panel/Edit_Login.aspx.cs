@@ -42,7 +42,7 @@ namespace RenroNo.Edit_Panel
         {
             System.Web.UI.WebControls.Label oLbl = new System.Web.UI.WebControls.Label();
             oLbl.Text = "<script language='javascript'>" + Environment.NewLine +
-                    "window.alert('" + HttpUtility.JavaScriptStringEncode(Message) + "');window.location = 'Search_Ref_No.aspx?username=" + HttpUtility.JavaScriptStringEncode(cc.EncodeTo64(Vaule.ToString())) + "';</script>";
+                    "window.alert('" + HttpUtility.JavaScriptStringEncode(Message) + "');window.location = 'Search_Ref_No.aspx?username=" + HttpUtility.JavaScriptStringEncode(cc.EncodeTo64(Vaule)) + "';</script>";
             this.Page.Controls.Add(oLbl);
         }
     }

@@ -23,8 +23,8 @@ namespace RenroNo.Edit_Panel
 
         protected void btnsubmit_Click(object sender, EventArgs e)
         {
-            string UserID = txtfrmno.Text;
-            dsresult = obj_Exam_Registration.Search_Ref_No(UserID);
+            string formno = txtfrmno.Text;
+            dsresult = obj_Exam_Registration.Search_Ref_No(formno);
             if (dsresult.Tables[0].Rows.Count > 0)
             {
                 grddata.DataSource = dsresult.Tables[0];
@@ -44,7 +44,7 @@ namespace RenroNo.Edit_Panel
         protected void btnedit_Click(object sender, EventArgs e)
         {
             string url = "Edit_Details.aspx?frmrefid=" + cc.EncodeTo64(txtfrmno.Text);
-            Response.Redirect(url.ToString());
+            Response.Redirect(url);
         }
 
         protected void btncanel_Click(object sender, EventArgs e)
