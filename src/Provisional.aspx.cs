@@ -30,7 +30,7 @@ namespace RenroNo
             }
             if (!IsPostBack)
             {
-                if (GetRegistration.ToString() != null)
+                if (GetRegistration != null)
                 {
                     bindData();
                 }
@@ -47,7 +47,7 @@ namespace RenroNo
         {
 
             DataSet ds = new DataSet();
-            string formno = GetRegistration.ToString();
+            string formno = GetRegistration;
             Session["ds"] = ds = obj_Examination_Registration.ViewProvisionalDetail(formno);
 
             if (ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
