@@ -31,11 +31,11 @@ namespace RenroNo
                 if (dsresult.Tables[0].Rows.Count > 0)
                 {
 
-                    grddata.DataSource = dsresult.Tables[2]; ;
+                    grddata.DataSource = dsresult.Tables[2];
                     grddata.DataBind();
-                   GridView1.DataSource = dsresult.Tables[1]; ;
+                   GridView1.DataSource = dsresult.Tables[1];
                     GridView1.DataBind();
-                    GridView2.DataSource = dsresult.Tables[3]; ;
+                    GridView2.DataSource = dsresult.Tables[3];
                     GridView2.DataBind();
                 }
                 else

@@ -32,7 +32,7 @@ namespace RenroNo
                 if (dsresult.Tables[0].Rows.Count > 0)
                 {
 
-                    GridView1.DataSource = dsresult.Tables[0]; ;
+                    GridView1.DataSource = dsresult.Tables[0];
                     GridView1.DataBind();
                 }
                 else
@@ -126,7 +126,7 @@ namespace RenroNo
                         grddata.FooterRow.TableSection = TableRowSection.TableFooter;
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
 
             }
